@@ -49,9 +49,9 @@ public class MainBasic : MonoBehaviour
 	{
 		if(success) {
 			Debug.Log("V4VC SUCCESS: name = " + name + ", amount = " + amount);
-			// Needs a "Main Camera" carrying LevelSelection in the current scene; in any other
-			// scene Find returns null and this line throws.
-			GameObject.Find("Main Camera").GetComponent<LevelSelection>().unlockLevelad();
+			// "Main Camera" carries LevelSelection in level selection and SFMenu in the menu.
+			LevelSelection levelselect = GameObject.Find("Main Camera").GetComponent<LevelSelection>();
+			if(levelselect) levelselect.unlockLevelad(); else GameObject.Find("Main Camera").GetComponent<SFMenu>().Ad500();
 		}
 		else {
 			Debug.LogWarning("V4VC FAILED!");

@@ -324,12 +324,12 @@ public class RacingWorld : MonoBehaviour {
 		popPlaytime.SetActive(false);
 		levelsclearPop.SetActive(true);
 		
-		// Money and the unlock are applied only on difficulty 0. For example, with selectedlevel 4
-		// the key "RBlevel5locked" is set to "no" and 1500 is added to both the wallet and the
-		// running earnings total.
-		if(LevelSelection.selectedDiff==0){
-			int assetM=getRBlevelClearMoney(LevelSelection.selectedlevel);
-			CommonFunc.changeGameDictionary("RBlevel"+(LevelSelection.selectedlevel+1).ToString()+"locked","no");
+		// Each difficulty pays from its own table and unlocks its own next level. For example, with
+		// selectedlevel 4 on difficulty 0 the key "RBlevel5locked" is set to "no" and 1500 is added
+		// to both the wallet and the running earnings total.
+		if(LevelSelection.selectedDiff==0||LevelSelection.selectedDiff==1){
+			int assetM=LevelSelection.selectedDiff==0?getRBlevelClearMoney(LevelSelection.selectedlevel):getRIlevelClearMoney(LevelSelection.selectedlevel);
+			CommonFunc.changeGameDictionary((LevelSelection.selectedDiff==0?"RBlevel":"RIlevel")+(LevelSelection.selectedlevel+1).ToString()+"locked","no");
 			playermoney+=assetM;
 			PlayerPrefs.SetFloat( "playermoney", playermoney);
 			PlayerPrefs.SetFloat("playerearnsf", PlayerPrefs.GetFloat("playerearnsf")+assetM); 

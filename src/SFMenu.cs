@@ -250,7 +250,7 @@ public class SFMenu : MonoBehaviour
             musictext[1].color = Color.white;
             musictext[0].color = Color.yellow;
         }
-        else if (PlayerPrefs.GetInt("ismucis") == 0)
+        else if (PlayerPrefs.GetInt("ismusic") == 0)
         {
             musictext[1].color = Color.yellow;
             musictext[0].color = Color.white;
@@ -355,7 +355,7 @@ public class SFMenu : MonoBehaviour
             btngarege.SetActive(false);
             garagetohome.SetActive(true);
             onhomePop.SetActive(false);
-            playercarnumber = PlayerPrefs.GetInt("playercar");
+            playercarnumber = PlayerPrefs.GetInt("sfplayercar");
             iTween.MoveTo(this.gameObject, iTween.Hash("x", carposition.position.x, "y", carposition.position.y, "z", carposition.position.z, "time", 2, "easetype", iTween.EaseType.easeOutCubic));
         
             gotoGarage(playercarnumber);
