@@ -24,6 +24,12 @@ static class Program
             Console.WriteLine("scene " + name);
             Scenes.Build(name);
         };
+        if (args.Length > 0)
+        {
+            // A start at a named scene, maybe past the menu, has the first-run lock table that the menu makes.
+            CommonFunc.savePlayerData();
+            CommonFunc.getPlayerData();
+        }
         Engine.Load(args.Length > 0 ? args[0] : "intro");
         Frame();
         string line;
@@ -85,8 +91,11 @@ static class Program
                 break;
             case "enter":
             case "exit":
-                Collider other = Shown(words[2]).GetComponent<Collider>();
-                Shown(words[1]).SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other);
+                // The engine tells both objects, each with the other's collider.
+                GameObject trigger = Shown(words[1]), other = Shown(words[2]);
+                string message = words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit";
+                trigger.SendMessage(message, other.GetComponent<Collider>());
+                other.SendMessage(message, trigger.GetComponent<Collider>());
                 break;
             case "wait":
                 for (int frames = (int)Math.Round(float.Parse(words[1]) / frameTime); frames > 1; frames--)

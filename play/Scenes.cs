@@ -28,7 +28,7 @@ static class Scenes
 
     static void IntroScene()
     {
-        MainMenu intro = Obj("trigger").AddComponent<MainMenu>();
+        MainMenu intro = Trigger("trigger").AddComponent<MainMenu>();
         intro.startsound = intro.gameObject.AddComponent<AudioSource>();
         intro.startsound.clip = new AudioClip { name = "startsound" };
         intro.tapstart = Button("taptoplay", null);
@@ -38,6 +38,7 @@ static class Scenes
         settings.version = "1.0";
         settings.Android_appId = "ADCOLONY_APP_ID";
         settings.Android_zoneId1 = "ADCOLONY_ZONE_ID";
+        settings.Android_zoneId2 = "ADCOLONY_ZONE_ID2";
         settings.Android_v4vcId = "YOUR_ADCOLONY_V4VC_ZONE_ID";
         Menu menu = Obj("gamemenu").AddComponent<Menu>();
         Button("game", menu.gameObject);
@@ -160,8 +161,8 @@ static class Scenes
         racing.playerCars = Cars("Player", 12, "pcar");
         Obj("followcam", racing.playerCars[9]).AddComponent<SmoothFollow>();
         AiCars(null);
-        Obj("finish").AddComponent<RacingEnd>();
-        Obj("boost").AddComponent<Collider>();
+        Trigger("finish").AddComponent<RacingEnd>();
+        Trigger("boost");
         GameObject timer = Obj("racetimer");
         timer.AddComponent<RaceTime>().timetext = timer.AddComponent<GUIText>();
 
@@ -195,11 +196,11 @@ static class Scenes
         sky.rtbig = Row("rtb", 10, sky.rtdiff[0]);
         sky.rtinter = Row("rti", 10, sky.rtdiff[1]);
         sky.rtexpert = Row("rte", 10, sky.rtdiff[2]);
-        Obj("rtend", racetime).AddComponent<RTcompletescript>();
-        Obj("rtover", racetime).AddComponent<RToverscript>();
+        Trigger("rtend", racetime).AddComponent<RTcompletescript>();
+        Trigger("rtover", racetime).AddComponent<RToverscript>();
         sky.intheskylevel = Row("is", 10, skyworld);
-        Obj("isend", skyworld).AddComponent<IsendScript>();
-        Obj("isover", skyworld).AddComponent<Isoverscript>();
+        Trigger("isend", skyworld).AddComponent<IsendScript>();
+        Trigger("isover", skyworld).AddComponent<Isoverscript>();
         AiCars(skyworld);
         sky.playercars = Cars("Player", 12, "pcar");
 
@@ -239,12 +240,12 @@ static class Scenes
         {
             car.AddComponent<BMpause>();
         }
-        Obj("smend").AddComponent<Smcomplete>();
-        Obj("smover").AddComponent<SMoverScript>();
+        Trigger("smend").AddComponent<Smcomplete>();
+        Trigger("smover").AddComponent<SMoverScript>();
         Obj("bmsave", null, true, "bmsave").AddComponent<Collider>();
         GameObject rock = Obj("rock");
         rock.AddComponent<objectShake>().delay = 0.5f;
-        Obj("shakezone").AddComponent<animController>().animObjects = new[] { rock };
+        Trigger("shakezone").AddComponent<animController>().animObjects = new[] { rock };
         GameObject timer = Obj("bmtimer");
         timer.AddComponent<BigMoneyWorld>().timetext = timer.AddComponent<GUIText>();
 
@@ -264,6 +265,14 @@ static class Scenes
         made.tag = tag ?? made.tag;
         made.SetActive(shown);
         return made;
+    }
+
+    // An object with its collider, that cars and triggers enter.
+    static GameObject Trigger(string name, GameObject parent = null)
+    {
+        GameObject trigger = Obj(name, parent);
+        trigger.AddComponent<Collider>();
+        return trigger;
     }
 
     static GameObject Hidden(string name, GameObject parent = null)

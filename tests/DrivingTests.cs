@@ -55,7 +55,7 @@ public class DrivingTests
     [Fact]
     public void BoostPickupBoostsAndGoes()
     {
-        string output = Play("racingworld", "enter Player0 boost", "show");
+        string output = Play("racingworld", "enter boost Player0", "show");
         Assert.Contains("nos", Last(output, "show"));
         Assert.DoesNotContain("boost", Last(output, "show"));
     }
