@@ -110,8 +110,8 @@ public class Car : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        // This is one else-if chain, so only the first matching key event counts each frame.
-        // Releasing Up in the same frame as pressing Space drops the boost.
+        // Each key event is handled on its own, so releasing one key and pressing another in the
+        // same frame both count.
         if (Input.GetKeyDown(KeyCode.UpArrow)) //Up Key To Accelerate
         {
 			// This unfreezes only when the constraint is exactly one of these two flags, not a
@@ -122,12 +122,14 @@ public class Car : MonoBehaviour {
             isAccelerate = true;
             ideal = false;
             isBrake = false;
-        } else if (Input.GetKeyUp(KeyCode.UpArrow))//Up Key To Accelerate
+        }
+        if (Input.GetKeyUp(KeyCode.UpArrow))//Up Key To Accelerate
         {
             isAccelerate = false;
             ideal = true;
             motorInput = 0.0f;
-        } else if (Input.GetKeyDown(KeyCode.DownArrow))//Down Key For Brake
+        }
+        if (Input.GetKeyDown(KeyCode.DownArrow))//Down Key For Brake
         {
 			if(this.gameObject.transform.rigidbody.constraints == RigidbodyConstraints.FreezePositionX || this.gameObject.transform.rigidbody.constraints == RigidbodyConstraints.FreezePositionZ){
 				this.gameObject.transform.rigidbody.constraints = RigidbodyConstraints.None;
@@ -136,11 +138,13 @@ public class Car : MonoBehaviour {
             
             isBrake = true;
             isAccelerate = false;
-        } else if (Input.GetKeyUp(KeyCode.DownArrow))//Down Key For Brake
+        }
+        if (Input.GetKeyUp(KeyCode.DownArrow))//Down Key For Brake
         {
             isBrake = false;
             motorInput = 0.0f;
-        } else if (Input.GetKeyDown(KeyCode.Space)) //Space Bar For Nos
+        }
+        if (Input.GetKeyDown(KeyCode.Space)) //Space Bar For Nos
 			{
 				if(nos){
 					Debug.Log("boost");
@@ -149,7 +153,7 @@ public class Car : MonoBehaviour {
 				}
 				
 			}
-        else if (Input.GetKeyDown(KeyCode.A)) //A For Nos
+        if (Input.GetKeyDown(KeyCode.A)) //A For Nos
         {
 			if(nos){
 					Debug.Log("boost");
@@ -394,10 +398,11 @@ public class Car : MonoBehaviour {
     }
     void OnTriggerEnter(Collider collider) {
 
-        // The pickup is matched by object name, and destroying it makes it fire once. This path
-        // neither checks nor clears nos.
-        if (collider.name == "boost") {
+        // The pickup is matched by object name, and destroying it makes it fire once. Like the
+        // keys, it boosts only while nos is free, and is left in place otherwise.
+        if (collider.name == "boost" && nos) {
             boostPower(30);
+            nos = false;
             Destroy(collider.gameObject);
         }
     }

@@ -22,11 +22,12 @@ public class SmoothFollow : MonoBehaviour {
 	
 	/// <summary>
 	/// Heading follows the direction of travel, not the car's facing, so reversing swings the
-	/// camera round. Horizontal input adds up to ±turnFromInput degrees.
+	/// camera round; a car standing still keeps it behind its facing. Horizontal input adds up to
+	/// ±turnFromInput degrees.
 	/// </summary>
 	void LateUpdate () {
 		// Calculate the current rotation angles
-		float wantedRotationAngle = Quaternion.LookRotation(target.rigidbody.velocity).eulerAngles.y;
+		float wantedRotationAngle = Quaternion.LookRotation(target.rigidbody.velocity.magnitude > 0.00001f ? target.rigidbody.velocity : target.forward).eulerAngles.y;
 
 		// --------------------------------Code For Horizontal Input-------
 

@@ -16,9 +16,9 @@ public class animController : MonoBehaviour {
 
 	void OnTriggerEnter(Collider collider)
 	{
-		// The entering collider must have a parent; that parent's tag, not its own, marks the
-		// player.
-		if (collider.gameObject.transform.parent.tag == "Player") {
+		// The entering collider's parent's tag, not its own, marks the player; a collider with no
+		// parent is not the player.
+		if (collider.gameObject.transform.parent != null && collider.gameObject.transform.parent.tag == "Player") {
 			for (int i = 0; i < animObjects.Length; i++)
 			{
 				if (animObjects[i].GetComponent<iTween> () && animObjects[i].GetComponent<iTween> ().isPaused) 
@@ -41,7 +41,7 @@ public class animController : MonoBehaviour {
 	
 	void OnTriggerExit(Collider collider)
 	{
-		if (collider.gameObject.transform.parent.tag == "Player") {
+		if (collider.gameObject.transform.parent != null && collider.gameObject.transform.parent.tag == "Player") {
 			for (int i = 0; i < animObjects.Length; i++)
 			{
 				animObjects[i].SendMessage("pauseAnim", animObjects[i]);

@@ -58,6 +58,10 @@ public class DrivingTests
         string output = Play("racingworld", "enter boost Player0", "show");
         Assert.Contains("nos", Last(output, "show"));
         Assert.DoesNotContain("boost", Last(output, "show"));
+        // A pickup during a key boost is left, and the key boost keeps its own time.
+        output = Play("racingworld", "wait 1", "down btnAcce", "key A", "enter boost Player0", "wait 5.1", "show");
+        Assert.Contains("nos", Last(output, "show"));
+        Assert.Contains("boost", Last(output, "show"));
     }
 
     [Fact]
@@ -65,7 +69,11 @@ public class DrivingTests
     {
         string output = Play("intro", Intro, Repeat("tap btnCasevideo", 200), "tap btnGarage", Repeat("tap btnnextcar", 9), "tap btnCarlock",
             "tap btnYescar", "tap garagetohome", "tap btnWorld", "tap btnRacing", "tap btnrwbig", "tap 0 rblevel", "wait 1",
-            "down btnAcce", "tilt 0.3", "wait 3", "where Player9", "where followcam");
+            "down btnAcce", "tilt 0.3", "wait 3", "where Player9", "where followcam", "up btnAcce", "wait 20", "where Player9",
+            "where followcam");
+        // Come to rest, the car keeps the camera behind its facing.
+        Assert.InRange(Where(output, "followcam")[3], Where(output, "Player9")[3] - 15, Where(output, "Player9")[3] + 5);
+        output = output.Substring(0, output.IndexOf("> up btnAcce"));
         float[] car = Where(output, "Player9");
         float[] camera = Where(output, "followcam");
         Assert.True(camera[1] > car[1] + 2);
