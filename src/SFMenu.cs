@@ -300,6 +300,7 @@ public class SFMenu : MonoBehaviour
             }
             PlayerPrefs.SetInt("music", musicplayer);
             setMusic();
+            DontDestroyOnLoad(musicplay);
         }
         else if (hitbtn == "musicno")
         {
