@@ -325,18 +325,14 @@ public class Car : MonoBehaviour {
         // about 26.6°.
         Quaternion rotation;
         if (frontWheelSteering) {
-            Transform temp;
-            temp = wheelFL;
             rotation = Quaternion.LookRotation(new Vector3(steeringInput * (steeringAngle / 90), 0, 1 + -1 * Mathf.Abs(steeringInput * (steeringAngle / 90))));
             wheelFR.localRotation = rotation;
-            temp.localRotation = rotation;
+            wheelFL.localRotation = rotation;
         }
         if (rearWheelSteering) {
-            Transform temp;
-            temp = wheelBL;
             rotation = Quaternion.LookRotation(new Vector3(-steeringInput * (steeringAngle / 90), 0, 1 + -1 * Mathf.Abs(steeringInput * (steeringAngle / 90))));
             wheelBR.localRotation = rotation;
-            temp.localRotation = rotation;
+            wheelBL.localRotation = rotation;
         }
         if (frontWheelDrive || rearWheelDrive) {
             // With the defaults, torque is 1.5 at rest and about 1.17 at maxMotorSpeed, times

@@ -60,9 +60,6 @@ public class SFMenu : MonoBehaviour
     private int vanumber;
 
     public static int sfplayercar;
-    private static System.Action<bool> ck;
-    private static System.Action<bool> cl;
-    private static System.Action<bool> cm;
 
 
 
