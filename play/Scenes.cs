@@ -108,18 +108,18 @@ static class Scenes
 
         select.rwdiff = Page("rwdiff", "btnrwbig btnrwinter rwdifftow", all);
         select.rwbig = Page("rwbig", "rwbigtorwdiff", all);
-        select.Rblevel = Numbered(select.rwbig, 0, 10, "rblevel", "lock", "unlock");
+        select.Rblevel = Numbered(select.rwbig, 0, CommonFunc.totalRacingBeglevel, "rblevel", "lock", "unlock");
         select.rwinter = Page("rwinter", "rwintertorwdiff", all);
-        select.rilevel = Numbered(select.rwinter, 0, 10, "rilevel", "lock", "unlock");
+        select.rilevel = Numbered(select.rwinter, 0, CommonFunc.totalRacingInterlevel, "rilevel", "lock", "unlock");
         select.inslevel = Page("inslevel", "istow", all);
-        select.islevel = Numbered(select.inslevel, 0, 10, "islevel", "lock", "unlock");
+        select.islevel = Numbered(select.inslevel, 0, CommonFunc.totalIntheSkylevel, "islevel", "lock", "unlock");
         select.rtdiff = Page("rtdiff", "btnrtbig btnrtinter btnrtexpert rtdifftow", all);
         select.rtbig = Page("rtbig", "rtbigtortdiff", all);
-        select.rtblevel = Numbered(select.rtbig, 0, 10, "rtblevel", "lock", "unlock");
+        select.rtblevel = Numbered(select.rtbig, 0, CommonFunc.totalRacetimeBeglevel, "rtblevel", "lock", "unlock");
         select.rtinter = Page("rtinter", "rtintertortdiff", all);
-        select.rtilevel = Numbered(select.rtinter, 0, 10, "rtilevel", "lock", "unlock");
+        select.rtilevel = Numbered(select.rtinter, 0, CommonFunc.totalRacetimeInterlevel, "rtilevel", "lock", "unlock");
         select.rtexpert = Page("rtexpert", "rtexperttortdiff", all);
-        select.rtelevel = Numbered(select.rtexpert, 0, 10, "rtelevel", "lock", "unlock");
+        select.rtelevel = Numbered(select.rtexpert, 0, CommonFunc.totalRacetimeExpertlevel, "rtelevel", "lock", "unlock");
 
         select.smworld = Page("smworld", "btnsmlevel btnsmcars smwtow", all);
         select.smlevel = Page("smlevel", "smltosmw", all);
@@ -156,8 +156,8 @@ static class Scenes
         racing.snd = Hidden("snd");
         racing.camgui = Obj("camgui").transform;
         racing.difficulty = new[] { Hidden("beginner"), Hidden("intermediate") };
-        racing.racingBig = Row("rb", 10, racing.difficulty[0]);
-        racing.racingInter = Row("ri", 10, racing.difficulty[1]);
+        racing.racingBig = Row("rb", CommonFunc.totalRacingBeglevel, racing.difficulty[0]);
+        racing.racingInter = Row("ri", CommonFunc.totalRacingInterlevel, racing.difficulty[1]);
         racing.playerCars = Cars("Player", 12, "pcar");
         Obj("followcam", racing.playerCars[9]).AddComponent<SmoothFollow>();
         AiCars(null);
@@ -193,12 +193,12 @@ static class Scenes
         GameObject skyworld = Hidden("sky");
         sky.worlds = new[] { racetime, skyworld };
         sky.rtdiff = new[] { Hidden("rtbeginner", racetime), Hidden("rtintermediate", racetime), Hidden("rtexpert", racetime) };
-        sky.rtbig = Row("rtb", 10, sky.rtdiff[0]);
-        sky.rtinter = Row("rti", 10, sky.rtdiff[1]);
-        sky.rtexpert = Row("rte", 10, sky.rtdiff[2]);
+        sky.rtbig = Row("rtb", CommonFunc.totalRacetimeBeglevel, sky.rtdiff[0]);
+        sky.rtinter = Row("rti", CommonFunc.totalRacetimeInterlevel, sky.rtdiff[1]);
+        sky.rtexpert = Row("rte", CommonFunc.totalRacetimeExpertlevel, sky.rtdiff[2]);
         Trigger("rtend", racetime).AddComponent<RTcompletescript>();
         Trigger("rtover", racetime).AddComponent<RToverscript>();
-        sky.intheskylevel = Row("is", 10, skyworld);
+        sky.intheskylevel = Row("is", CommonFunc.totalIntheSkylevel, skyworld);
         Trigger("isend", skyworld).AddComponent<IsendScript>();
         Trigger("isover", skyworld).AddComponent<Isoverscript>();
         AiCars(skyworld);
@@ -233,7 +233,7 @@ static class Scenes
     {
         StuntMania stunt = Obj("scriptObject").AddComponent<StuntMania>();
         stunt.snd = Obj("snd");
-        stunt.smlevels = Row("sm", 20);
+        stunt.smlevels = Row("sm", CommonFunc.totalSMlevel);
         stunt.bmlevels = Row("bm", 11);
         stunt.playercars = Cars("SMcar", 4, "smcar");
         foreach (GameObject car in stunt.playercars)
