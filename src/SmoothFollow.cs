@@ -17,7 +17,7 @@ public class SmoothFollow : MonoBehaviour {
 	void  Start (){
 		// Start throws if no object named Player9 exists. target is static, so every follower
 		// shares it.
-		target =  GameObject.Find("Player"+"9").transform;
+		target =  GameObject.Find("Player9").transform;
 	}
 	
 	/// <summary>
