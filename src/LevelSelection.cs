@@ -114,11 +114,11 @@ public class LevelSelection : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("ismusic")==1){
 		
-		AudioSource menusack = GameObject.Find("music0").audio; 
+		AudioSource mussrc = GameObject.Find("music0").audio; 
 		
-		  menusack.volume=0.9f;
+		  mussrc.volume=0.9f;
          
-         menusack.transform.position=new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z);
+         mussrc.transform.position=new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z);
          
 		
 		}

@@ -7,9 +7,9 @@ public class Menu : MonoBehaviour {
     public ObserverCollider[] btnColliders;
 	// Use this for initialization
 	void Start () {
-        foreach (ObserverCollider thisField in btnColliders) {
-            thisField.TouchDown += new ObserverColliderTouchEventHandler(processButtonsDown);
-            thisField.TouchUp += new ObserverColliderTouchEventHandler(processButtonsUp);
+        foreach (ObserverCollider btn in btnColliders) {
+            btn.TouchDown += new ObserverColliderTouchEventHandler(processButtonsDown);
+            btn.TouchUp += new ObserverColliderTouchEventHandler(processButtonsUp);
         }
            
 	}

@@ -111,10 +111,10 @@ public class SFMenu : MonoBehaviour
         garagetohome.SetActive(false);
 
 
-        foreach (ObserverCollider go in btnColliders)
+        foreach (ObserverCollider btn in btnColliders)
         {
-            go.TouchDown += new ObserverColliderTouchEventHandler(processButtonsDown);
-            go.TouchUp +=new ObserverColliderTouchEventHandler(processButtonsUp);
+            btn.TouchDown += new ObserverColliderTouchEventHandler(processButtonsDown);
+            btn.TouchUp +=new ObserverColliderTouchEventHandler(processButtonsUp);
         }
 
         if (!PlayerPrefs.HasKey("sfplayercar"))
